@@ -40,17 +40,19 @@ public static class host
 		return o.GetComponent(type) ?? o.AddComponent(type);
 	}
 
-	static void frame(KeyCode key, params TouchPhase[] phases)
+	// A touch over the middle of the last button.
+	static Touch[] tap(TouchPhase phase)
 	{
-		Input.key = key;
 		Rect r = button.pixelInset;
-		foreach (TouchPhase phase in phases)
-		{
-			Input.touches = new Touch[] { new Touch { phase = phase, position = new Vector2(r.x + r.width / 2, r.y + r.height / 2) } };
-			last.SendMessage("Update");
-		}
-		if (phases.Length == 0)
-			last.SendMessage("Update");
+		return new Touch[] { new Touch { phase = phase, position = new Vector2(r.x + r.width / 2, r.y + r.height / 2) } };
+	}
+
+	// One frame (Update) of the last script with these touches and this key down.
+	static void frame(Touch[] touches, KeyCode key)
+	{
+		Input.touches = touches;
+		Input.key = key;
+		last.SendMessage("Update");
 		Input.touches = new Touch[0];
 		Input.key = KeyCode.None;
 	}
@@ -103,9 +105,12 @@ public static class host
 			else if (step.StartsWith("."))
 				last.SendMessage(step.Substring(1));
 			else if (step == "touch")
-				frame(KeyCode.None, TouchPhase.Began, TouchPhase.Ended);
+			{
+				frame(tap(TouchPhase.Began), KeyCode.None);
+				frame(tap(TouchPhase.Ended), KeyCode.None);
+			}
 			else if (step == "Escape")
-				frame(KeyCode.Escape);
+				frame(new Touch[0], KeyCode.Escape);
 			else
 				make(step);
 		}

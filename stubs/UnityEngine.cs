@@ -77,7 +77,7 @@ namespace UnityEngine
 		public void SendMessage(string method)
 		{
 			bool received = false;
-			foreach (Component c in components.ToArray())
+			foreach (Component c in components)
 			{
 				var m = c.GetType().GetMethod(method, Type.EmptyTypes);
 				if (m == null)
@@ -109,13 +109,8 @@ namespace UnityEngine
 
 	public class GUITexture : Component
 	{
-		Texture2D tex;
 		public Rect pixelInset;
-		public Texture2D texture
-		{
-			get { return tex; }
-			set { tex = value; Debug.Log(name + " texture " + (value == null ? "none" : value.name)); }
-		}
+		public Texture2D texture { set { Debug.Log(name + " texture " + (value == null ? "none" : value.name)); } }
 
 		public bool HitTest(Vector2 p)
 		{
@@ -125,8 +120,7 @@ namespace UnityEngine
 
 	public class GUIText : Component
 	{
-		string value;
-		public string text { get { return value; } set { this.value = value; Debug.Log(name + " text " + value); } }
+		public string text { set { Debug.Log(name + " text " + value); } }
 	}
 
 	public class AudioSource : Component
