@@ -44,10 +44,16 @@ public class jobs
 	}
 
 	[Fact]
-	public void menu_seeds_the_first_launch_and_keeps_a_later_one()
+	public void menu_shows_or_hides_the_banner_and_seeds_the_first_launch()
 	{
 		run("mainmenu:Level_1 mainmenu");
-		Assert.True(((admob)GameObject.Find("admobPrefab").GetComponent(typeof(admob))).banner_shown);
+		admob ads = (admob)GameObject.Find("admobPrefab").GetComponent(typeof(admob));
+		Assert.True(ads.banner_shown);
+		// A scene whose menu has is_show_admobads off: the host fills no bool, so the test does.
+		GameObject menu = GameObject.Find("mainmenu");
+		((mainmenu)menu.GetComponent(typeof(mainmenu))).is_show_admobads = false;
+		menu.SendMessage("Start");
+		Assert.False(ads.banner_shown);
 		Assert.Equal(new[] { 1, 0, 2, 1 }, new[] { PlayerPrefs.GetInt("is_match_start"), PlayerPrefs.GetInt("flag_player_no"), PlayerPrefs.GetInt("flag_oplayer_no"), PlayerPrefs.GetInt("sound") });
 		run("flag_player_no=3 mainmenu");
 		Assert.Equal(3, PlayerPrefs.GetInt("flag_player_no"));
