@@ -34,12 +34,10 @@ public class mainmenu : MonoBehaviour {
 	
 	public void Start()
 	{
-		bool b = true;
 		is_btn_press = false;
 		// Set on every menu entry so the next match scene begins as a fresh match.
 		PlayerPrefs.SetInt("is_match_start",1);
-		// Comparing with a local true is the same as testing the flag directly.
-		if(is_show_admobads==b)
+		if(is_show_admobads)
 			GameObject.Find("admobPrefab").SendMessage("show_banner");
 		else
 			GameObject.Find("admobPrefab").SendMessage("hide_banner");
