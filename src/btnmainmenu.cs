@@ -258,9 +258,9 @@ GameObject.Find("admobPrefab").SendMessage("hide_banner");
 		// 0.4 s and 0.3 s to follow the animations.
 		if(btn==Status.Quick_Match ||btn==Status.Tournament ||btn==Status.Setting)
 		{
-			GameObject.Find("mainmenu/abtn_QuickPlay").gameObject.animation.Play("in_quickplay");
-			GameObject.Find("mainmenu/abtn_tournament").gameObject.animation.Play("in_tournament");
-			GameObject.Find("mainmenu/abtn_setting").gameObject.animation.Play("in_setting");
+			GameObject.Find("mainmenu/abtn_QuickPlay").animation.Play("in_quickplay");
+			GameObject.Find("mainmenu/abtn_tournament").animation.Play("in_tournament");
+			GameObject.Find("mainmenu/abtn_setting").animation.Play("in_setting");
 			
 			if(PlayerPrefs.GetInt("sound")==1)
 			{

@@ -33,7 +33,6 @@ namespace UnityEngine
 			all.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Animation animation { get { return (Animation)GetComponent(typeof(Animation)); } }
 
 		public Component GetComponent(Type type)
