@@ -111,7 +111,6 @@ public class pause : MonoBehaviour {
 				{
 					window_owned.SetActive(true);
 					Time.timeScale=0;
-					 window_owned.SetActive(true);
 				}
 				break;
 			
