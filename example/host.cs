@@ -79,7 +79,7 @@ public static class host
 			{
 				Array a = Array.CreateInstance(f.FieldType.GetElementType(), 8);
 				for (int i = 0; i < 8; i++)
-					a.SetValue(f.FieldType == typeof(string[]) ? (object)("team_" + i) : new Texture2D { name = "flag_" + i }, i);
+					a.SetValue(f.FieldType == typeof(string[]) ? "team_" + i : new Texture2D { name = "flag_" + i }, i);
 				value = a;
 			}
 			else if (f.FieldType.IsEnum && parts.Length > 1)
